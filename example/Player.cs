@@ -59,12 +59,13 @@ public static class Player
 		for (int i = 0; i < first.Length; i++)
 		{
 			first[i].position = i < now.Length ? now[i] : fingers[i];
+			first[i].fingerId = i;
 			first[i].phase = i >= now.Length ? TouchPhase.Ended : i >= fingers.Length ? TouchPhase.Began : now[i].x == fingers[i].x && now[i].y == fingers[i].y ? TouchPhase.Stationary : TouchPhase.Moved;
 		}
 		fingers = now;
 		for (int n = 0; n < int.Parse(words[0]) && !quit; n++)
 		{
-			Input.touches = n == 0 ? first : now.Select(p => new Touch { position = p, phase = TouchPhase.Stationary }).ToArray();
+			Input.touches = n == 0 ? first : now.Select((p, i) => new Touch { position = p, phase = TouchPhase.Stationary, fingerId = i }).ToArray();
 			Input.keysDown = n == 0 && line == "escape" ? new[] { KeyCode.Escape } : new KeyCode[0];
 			PlayerLoop.Frame();
 		}

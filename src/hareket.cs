@@ -69,6 +69,8 @@ public class hareket : MonoBehaviour
 	
 	bool direksiyondami;
 	
+	int direksiyonparmagi;
+	
 	double direksiyonaci;
 	
 	double deger;
@@ -267,6 +269,7 @@ public class hareket : MonoBehaviour
 														ilkdokunmax = touch.position.x;
 														ilkdokunmay = touch.position.y;
 														direksiyondami = true;
+														direksiyonparmagi = touch.fingerId;
 														deger = direksiyonaci;
 													}
 												}
@@ -391,10 +394,11 @@ public class hareket : MonoBehaviour
 											ilkkezd = false;
 										}
 									}
-									if((touch.phase) == (TouchPhase.Ended))
-									{
-										direksiyondami = false;
-									}
+								}
+								// The wheel is let go when its own finger lifts or is cancelled, on either half.
+								if((((touch.phase) == (TouchPhase.Ended)) || ((touch.phase) == (TouchPhase.Canceled))) && ((touch.fingerId) == (direksiyonparmagi)))
+								{
+									direksiyondami = false;
 								}
 							}
 						}

@@ -101,6 +101,8 @@ public class GameTests
 		Assert.InRange(Find("car").transform.eulerAngles.y, 5, 90);
 		Play("40");
 		Assert.InRange((Find("sagonteker").transform.localEulerAngles.y + 180) % 360, 179.6f, 180.4f);
+		Play("1 120,120", "1 150,230", "1 230,150", "1 600,150", "40");
+		Assert.InRange((Find("sagonteker").transform.localEulerAngles.y + 180) % 360, 179.6f, 180.4f);
 	}
 
 	[Fact]
