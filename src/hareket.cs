@@ -489,10 +489,6 @@ public class hareket : MonoBehaviour
 		int Width = (int)(Screen.width);
 		int Height = (int)(Screen.height);
 		GUI.skin = MenuSkin;
-		AndroidJavaClass javaClass4;
-		AndroidJavaClass javaClass5;
-		AndroidJavaClass javaClass6;
-		AndroidJavaClass javaClass2;
 		if(((cubuk1onay) == (true)) && ((cubuk2onay) == (true)) && ((cubuk3onay) == (true)) && ((cubuk4onay) == (true)))
 		{
 			Time.timeScale = 0f;
@@ -528,8 +524,7 @@ public class hareket : MonoBehaviour
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*8,Width/2,Height/6), "Main Menu")) == (true))
 			{
-				javaClass4 = new AndroidJavaClass("com.valvaren.speedparking.CikincaReklam");
-				javaClass4.CallStatic("baslat", new object[0]);
+				new AndroidJavaClass("com.valvaren.speedparking.CikincaReklam").CallStatic("baslat", new object[0]);
 				Application.LoadLevel("Menu");
 			}
 		}
@@ -544,8 +539,7 @@ public class hareket : MonoBehaviour
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Main Menu")) == (true))
 			{
-				javaClass5 = new AndroidJavaClass("com.valvaren.speedparking.CikincaReklam");
-				javaClass5.CallStatic("baslat", new object[0]);
+				new AndroidJavaClass("com.valvaren.speedparking.CikincaReklam").CallStatic("baslat", new object[0]);
 				Application.LoadLevel("Menu");
 			}
 		}
@@ -565,8 +559,7 @@ public class hareket : MonoBehaviour
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*8,Width/2,Height/6), "Main Menu")) == (true))
 			{
-				javaClass6 = new AndroidJavaClass("com.valvaren.speedparking.CikincaReklam");
-				javaClass6.CallStatic("baslat", new object[0]);
+				new AndroidJavaClass("com.valvaren.speedparking.CikincaReklam").CallStatic("baslat", new object[0]);
 				Application.LoadLevel("Menu");
 				Time.timeScale = 1f;
 				pausemi = false;
@@ -583,8 +576,7 @@ public class hareket : MonoBehaviour
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Main Menu")) == (true))
 			{
-				javaClass2 = new AndroidJavaClass("com.valvaren.speedparking.CikincaReklam");
-				javaClass2.CallStatic("baslat", new object[0]);
+				new AndroidJavaClass("com.valvaren.speedparking.CikincaReklam").CallStatic("baslat", new object[0]);
 				Application.LoadLevel("Menu");
 			}
 		}

@@ -10,8 +10,7 @@ public class kilitayari : MonoBehaviour
 
 	void  Start()
 	{
-		bool beklenen = true;
-		if(((PreviewLabs.PlayerPrefs.HasKey("kacacik")) ==(beklenen)))
+		if(PreviewLabs.PlayerPrefs.HasKey("kacacik"))
 		{
 			kacacik = PreviewLabs.PlayerPrefs.GetInt("kacacik");
 			PreviewLabs.PlayerPrefs.Flush();
