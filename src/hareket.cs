@@ -107,15 +107,15 @@ public class hareket : MonoBehaviour
 		InvokeRepeating("gerisayim", 1f, 1f);
 		// The countdown label's starting text must be an integer; its value is both the remaining
 		// seconds and the level's total time used for the "completed in" message.
-		sayigeri = int.Parse(countdown.text.ToString());
-		ilksayi = int.Parse(countdown.text.ToString());
+		sayigeri = int.Parse(countdown.text);
+		ilksayi = int.Parse(countdown.text);
 	}
 
 	void  Awake()
 	{
 		// Runs before Start, so countdown is set before Start parses its text. Needs exactly one
 		// object tagged "Finish" carrying a GUIText.
-		countdown = (GUIText)GameObject.FindWithTag("Finish").GetComponent(typeof(GUIText)) as GUIText;
+		countdown = GameObject.FindWithTag("Finish").GetComponent(typeof(GUIText)) as GUIText;
 		// Restores normal time, because every end screen leaves timeScale at 0 when the next level
 		// is loaded.
 		Time.timeScale = 1f;
@@ -468,7 +468,7 @@ public class hareket : MonoBehaviour
 						// Yaw grows with both speed and wheel angle, so a car standing still does
 						// not turn. The sign of hiz reverses the steering when backing up.
 						transform.Rotate(0,(float)(hiz*direksiyonaci/7),0);
-						transform.Translate(Vector3.forward*((float)hiz)*((float)100)*Time.deltaTime, Space.Self);
+						transform.Translate(Vector3.forward*((float)hiz)*100f*Time.deltaTime, Space.Self);
 						if((hiz) >= (0))
 						{
 							// Engine pitch rises with absolute speed from a base of 0.2.
@@ -486,8 +486,8 @@ public class hareket : MonoBehaviour
 
 	void  OnGUI()
 	{
-		int Width = (int)(Screen.width);
-		int Height = (int)(Screen.height);
+		int Width = Screen.width;
+		int Height = Screen.height;
 		GUI.skin = MenuSkin;
 		if(((cubuk1onay) == (true)) && ((cubuk2onay) == (true)) && ((cubuk3onay) == (true)) && ((cubuk4onay) == (true)))
 		{
@@ -498,15 +498,15 @@ public class hareket : MonoBehaviour
 			// Scene names must be integers.
 			if(PreviewLabs.PlayerPrefs.HasKey("kacacik"))
 			{
-				if(PreviewLabs.PlayerPrefs.GetInt("kacacik") == (int)(int.Parse(Application.loadedLevelName.ToString())))
+				if(PreviewLabs.PlayerPrefs.GetInt("kacacik") == int.Parse(Application.loadedLevelName))
 				{
-					PreviewLabs.PlayerPrefs.SetInt("kacacik", (int)(int.Parse(Application.loadedLevelName.ToString())+1));
+					PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName)+1);
 					PreviewLabs.PlayerPrefs.Flush();
 				}
 			}
 			else
 			{
-				PreviewLabs.PlayerPrefs.SetInt("kacacik", (int)(int.Parse(Application.loadedLevelName.ToString())+1));
+				PreviewLabs.PlayerPrefs.SetInt("kacacik", int.Parse(Application.loadedLevelName)+1);
 				PreviewLabs.PlayerPrefs.Flush();
 			}
 			// The elapsed time is the starting count minus the seconds still left.
@@ -515,12 +515,12 @@ public class hareket : MonoBehaviour
 			{
 				javaClass.CallStatic("AdMobPatlat", new object[0]);
 				// Next level loads the scene named by the current number plus one.
-				Application.LoadLevel((int.Parse(Application.loadedLevelName.ToString())+1).ToString());
+				Application.LoadLevel((int.Parse(Application.loadedLevelName)+1).ToString());
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Restart Level")) == (true))
 			{
 				javaClass.CallStatic("AdMobPatlat", new object[0]);
-				Application.LoadLevel((string)(Application.loadedLevelName.ToString()));
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*8,Width/2,Height/6), "Main Menu")) == (true))
 			{
@@ -535,7 +535,7 @@ public class hareket : MonoBehaviour
 			if((GUI.Button(new Rect(Width/4,Height/6,Width/2,Height/6), "Restart Level")) == (true))
 			{
 				javaClass.CallStatic("AdMobPatlat", new object[0]);
-				Application.LoadLevel((string)(Application.loadedLevelName.ToString()));
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Main Menu")) == (true))
 			{
@@ -554,7 +554,7 @@ public class hareket : MonoBehaviour
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Restart Game")) == (true))
 			{
 				javaClass.CallStatic("AdMobPatlat", new object[0]);
-				Application.LoadLevel((string)(Application.loadedLevelName.ToString()));
+				Application.LoadLevel(Application.loadedLevelName);
 				pausemi = false;
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*8,Width/2,Height/6), "Main Menu")) == (true))
@@ -572,7 +572,7 @@ public class hareket : MonoBehaviour
 			if((GUI.Button(new Rect(Width/4,Height/6,Width/2,Height/6), "Restart Level")) == (true))
 			{
 				javaClass.CallStatic("AdMobPatlat", new object[0]);
-				Application.LoadLevel((string)(Application.loadedLevelName.ToString()));
+				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Main Menu")) == (true))
 			{
