@@ -73,7 +73,7 @@ public class hareket : MonoBehaviour
 	
 	double direksiyonaci;
 	
-	double deger;
+	double ilkdireksiyonaci;
 	
 	bool kaza;
 	
@@ -97,12 +97,12 @@ public class hareket : MonoBehaviour
 	
 	AndroidJavaClass javaClass7;
 	
-	AndroidJavaClass javaClass;
+	AndroidJavaClass adMobClass;
 	
 	void  Start()
 	{
-		javaClass = new AndroidJavaClass("com.valvaren.speedparking.AdMob");
-		javaClass.CallStatic("AdMobReklamKapat", new object[0]);
+		adMobClass = new AndroidJavaClass("com.valvaren.speedparking.AdMob");
+		adMobClass.CallStatic("AdMobReklamKapat", new object[0]);
 		hangivitesTexture = vites1;
 		InvokeRepeating("gerisayim", 1f, 1f);
 		// The countdown label's starting text must be an integer; its value is both the remaining
@@ -270,7 +270,7 @@ public class hareket : MonoBehaviour
 														ilkdokunmay = touch.position.y;
 														direksiyondami = true;
 														direksiyonparmagi = touch.fingerId;
-														deger = direksiyonaci;
+														ilkdireksiyonaci = direksiyonaci;
 													}
 												}
 											}
@@ -295,14 +295,14 @@ public class hareket : MonoBehaviour
 												ilkdokunmax = touch.position.x;
 												ilkdokunmay = touch.position.y;
 												ilkkeza = true;
-												deger = direksiyonaci;
+												ilkdireksiyonaci = direksiyonaci;
 											}
 											dokunmax = touch.position.x;
 											dokunmay = touch.position.y;
 											// The angle changes by 360 per screen height of drag.
 											// Example: height 720, drag of 90 px in x → +45
-											// degrees added to deger.
-											direksiyonaci = ((((dokunmax-ilkdokunmax)/Screen.height*360)+((dokunmay-ilkdokunmay)/Screen.height*360))+deger);
+											// degrees added to ilkdireksiyonaci.
+											direksiyonaci = ((((dokunmax-ilkdokunmax)/Screen.height*360)+((dokunmay-ilkdokunmay)/Screen.height*360))+ilkdireksiyonaci);
 											if((direksiyonaci) > 360)
 											{
 												direksiyonaci = 360;
@@ -322,11 +322,11 @@ public class hareket : MonoBehaviour
 												ilkdokunmax = touch.position.x;
 												ilkdokunmay = touch.position.y;
 												ilkkezb = true;
-												deger = direksiyonaci;
+												ilkdireksiyonaci = direksiyonaci;
 											}
 											dokunmax = touch.position.x;
 											dokunmay = touch.position.y;
-											direksiyonaci = ((((dokunmax-ilkdokunmax)/Screen.height*360)+((dokunmay-ilkdokunmay)/Screen.height*(-360)))+deger);
+											direksiyonaci = ((((dokunmax-ilkdokunmax)/Screen.height*360)+((dokunmay-ilkdokunmay)/Screen.height*(-360)))+ilkdireksiyonaci);
 											if((direksiyonaci) > 360)
 											{
 												direksiyonaci = 360;
@@ -346,11 +346,11 @@ public class hareket : MonoBehaviour
 												ilkdokunmax = touch.position.x;
 												ilkdokunmay = touch.position.y;
 												ilkkezc = true;
-												deger = direksiyonaci;
+												ilkdireksiyonaci = direksiyonaci;
 											}
 											dokunmax = touch.position.x;
 											dokunmay = touch.position.y;
-											direksiyonaci = ((((dokunmax-ilkdokunmax)/Screen.height*(-360))+((dokunmay-ilkdokunmay)/Screen.height*360))+deger);
+											direksiyonaci = ((((dokunmax-ilkdokunmax)/Screen.height*(-360))+((dokunmay-ilkdokunmay)/Screen.height*360))+ilkdireksiyonaci);
 											if((direksiyonaci) > 360)
 											{
 												direksiyonaci = 360;
@@ -370,11 +370,11 @@ public class hareket : MonoBehaviour
 												ilkdokunmax = touch.position.x;
 												ilkdokunmay = touch.position.y;
 												ilkkezd = true;
-												deger = direksiyonaci;
+												ilkdireksiyonaci = direksiyonaci;
 											}
 											dokunmax = touch.position.x;
 											dokunmay = touch.position.y;
-											direksiyonaci = ((((dokunmax-ilkdokunmax)/Screen.height*(-360))+((dokunmay-ilkdokunmay)/Screen.height*(-360)))+deger);
+											direksiyonaci = ((((dokunmax-ilkdokunmax)/Screen.height*(-360))+((dokunmay-ilkdokunmay)/Screen.height*(-360)))+ilkdireksiyonaci);
 											if((direksiyonaci) > 360)
 											{
 												direksiyonaci = 360;
@@ -513,13 +513,13 @@ public class hareket : MonoBehaviour
 			GUI.Label(new Rect(0,Height/20,Width,Height/8), ((("COMPLETED IN ")+(ilksayi-sayigeri))+" SECONDS"));
 			if((GUI.Button(new Rect(Width/4,Height/6,Width/2,Height/6), "Next Level")) == (true))
 			{
-				javaClass.CallStatic("AdMobPatlat", new object[0]);
+				adMobClass.CallStatic("AdMobPatlat", new object[0]);
 				// Next level loads the scene named by the current number plus one.
 				Application.LoadLevel((int.Parse(Application.loadedLevelName)+1).ToString());
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Restart Level")) == (true))
 			{
-				javaClass.CallStatic("AdMobPatlat", new object[0]);
+				adMobClass.CallStatic("AdMobPatlat", new object[0]);
 				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*8,Width/2,Height/6), "Main Menu")) == (true))
@@ -534,7 +534,7 @@ public class hareket : MonoBehaviour
 			GUI.Label(new Rect(Width/4,Height/20,Width/2,Height/8), "CRASHED");
 			if((GUI.Button(new Rect(Width/4,Height/6,Width/2,Height/6), "Restart Level")) == (true))
 			{
-				javaClass.CallStatic("AdMobPatlat", new object[0]);
+				adMobClass.CallStatic("AdMobPatlat", new object[0]);
 				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Main Menu")) == (true))
@@ -553,7 +553,7 @@ public class hareket : MonoBehaviour
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Restart Game")) == (true))
 			{
-				javaClass.CallStatic("AdMobPatlat", new object[0]);
+				adMobClass.CallStatic("AdMobPatlat", new object[0]);
 				Application.LoadLevel(Application.loadedLevelName);
 				pausemi = false;
 			}
@@ -571,7 +571,7 @@ public class hareket : MonoBehaviour
 			GUI.Label(new Rect(Width/4,Height/20,Width/2,Height/8), "Time is Over");
 			if((GUI.Button(new Rect(Width/4,Height/6,Width/2,Height/6), "Restart Level")) == (true))
 			{
-				javaClass.CallStatic("AdMobPatlat", new object[0]);
+				adMobClass.CallStatic("AdMobPatlat", new object[0]);
 				Application.LoadLevel(Application.loadedLevelName);
 			}
 			if((GUI.Button(new Rect(Width/4,Height/12*5,Width/2,Height/6), "Main Menu")) == (true))

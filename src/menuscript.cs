@@ -11,11 +11,11 @@ public class menuscript : MonoBehaviour
 	
 	Camera kamera;
 	
-	int deger;
+	int dokunmaislendi;
 	
-	AndroidJavaClass javaClass;
+	AndroidJavaClass adMobClass;
 	
-	AndroidJavaClass javaClass1;
+	AndroidJavaClass eulaClass;
 	
 	AndroidJavaClass javaClass3;
 
@@ -28,10 +28,10 @@ public class menuscript : MonoBehaviour
 			PreviewLabs.PlayerPrefs.Flush();
 			Application.OpenURL(("market://details?id=")+("com.valvaren.trucksimulator"));
 		}
-		javaClass1 = new AndroidJavaClass("com.valvaren.speedparking.startEula");
-		javaClass1.CallStatic("baslatEula", new object[0]);
-		javaClass = new AndroidJavaClass("com.valvaren.speedparking.AdMob");
-		javaClass.CallStatic("AdMobReklamAc", new object[0]);
+		eulaClass = new AndroidJavaClass("com.valvaren.speedparking.startEula");
+		eulaClass.CallStatic("baslatEula", new object[0]);
+		adMobClass = new AndroidJavaClass("com.valvaren.speedparking.AdMob");
+		adMobClass.CallStatic("AdMobReklamAc", new object[0]);
 		kamera = kamera1;
 	}
 
@@ -44,8 +44,8 @@ public class menuscript : MonoBehaviour
 		}
 		if((Input.touchCount) > (0))
 		{
-			// deger makes each touch act once: it blocks further raycasts until all fingers lift.
-			if((deger) == (0))
+			// dokunmaislendi makes each touch act once: it blocks further raycasts until all fingers lift.
+			if((dokunmaislendi) == (0))
 			{
 				RaycastHit hit = new RaycastHit();
 				Vector3 pozisyon = new Vector3(Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, 0);
@@ -64,7 +64,7 @@ public class menuscript : MonoBehaviour
 					}
 					else if((hit.collider.gameObject.name) == ("43"))
 					{
-						javaClass.CallStatic("AdMobPatlat", new object[0]);
+						adMobClass.CallStatic("AdMobPatlat", new object[0]);
 						kamera2.active = false;
 						kamera1.active = true;
 						kamera = kamera1;
@@ -84,12 +84,12 @@ public class menuscript : MonoBehaviour
 						Application.LoadLevel(hit.collider.gameObject.name);
 					}
 				}
-				deger = 1;
+				dokunmaislendi = 1;
 			}
 		}
 		else
 		{
-			deger = 0;
+			dokunmaislendi = 0;
 		}
 	}
 	
