@@ -23,8 +23,6 @@ public class hareket : MonoBehaviour
 	
 	public Texture direksiyon;
 	
-	private AndroidJavaClass javaClass3;
-	
 	private bool pausemi;
 	
 	public Texture pause;
@@ -94,8 +92,6 @@ public class hareket : MonoBehaviour
 	bool ilkkezd;
 	
 	int ilksayi;
-	
-	AndroidJavaClass javaClass7;
 	
 	AndroidJavaClass adMobClass;
 	

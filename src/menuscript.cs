@@ -16,8 +16,6 @@ public class menuscript : MonoBehaviour
 	AndroidJavaClass adMobClass;
 	
 	AndroidJavaClass eulaClass;
-	
-	AndroidJavaClass javaClass3;
 
 	void  Start()
 	{
